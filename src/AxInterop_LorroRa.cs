@@ -179,11 +179,9 @@ namespace LorveDex.LorroRa
 			}
 			set
 			{
-				// The exception names IsOutputTimeGMT rather than DrawOffset, so a failure here
-				// reports a misleading member name.
 				if (this.ocx == null)
 					throw new
-                        InvalidActiveXStateException("IsOutputTimeGMT", AxHost.ActiveXInvokeKind.PropertySet);
+                        InvalidActiveXStateException("DrawOffset", AxHost.ActiveXInvokeKind.PropertySet);
 
 				ocx.StreamDiagram_SetDrawOffset(value);
 			}
@@ -454,12 +452,5 @@ namespace LorveDex.LorroRa
 
 		}
 	}
-	#endregion
-
-	#region _ICMCLStreamDiagramEvents-specific EventHandler class
-	/// <summary>
-	/// Delegate declaration
-	/// </summary>	
-	public delegate void _ICMCLStreamDiagramEvents_MouseActionEventHandler(int Year, int Month, int Day, double Hours, double Speed, double Direction, byte IsFlood);
 	#endregion
 }

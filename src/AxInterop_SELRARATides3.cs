@@ -169,11 +169,9 @@ namespace LorveDex.LorroRa
 			}
 			set
 			{
-				// The exception names IsOutputTimeGMT rather than DrawOffset, so a failure here
-				// reports a misleading member name.
 				if (this.ocx == null)
 					throw new
-                        InvalidActiveXStateException("IsOutputTimeGMT", AxHost.ActiveXInvokeKind.PropertySet);
+                        InvalidActiveXStateException("DrawOffset", AxHost.ActiveXInvokeKind.PropertySet);
 
 				ocx.TidalDiagram_SetDrawOffset(value);
 			}
@@ -371,11 +369,6 @@ namespace LorveDex.LorroRa
 
 	}
 	#endregion	
-
-	/// <summary>
-	/// Delegate decl
-	/// </summary>
-	public delegate void _ICMCLTidalDiagramEvents_MouseActionEventHandler(int Year, int Month, int Day, double Hours, double TideHeight);
 
 	/// <summary>
 	/// Forwards _ICMCLTidalDiagramEvents calls to the hosting control.

@@ -110,6 +110,29 @@ namespace LorveDex.LorroRa
 					m_aEventSinkHelpers.Add(xSinkHelper);
 				}
 			}
+			remove
+			{
+				lock (this)
+				{
+					// Nothing was ever added, so there is nothing to unadvise.
+					if (m_aEventSinkHelpers == null)
+						return;
+
+					int nConnections = m_aEventSinkHelpers.Count;
+					for (int index=0; index < nConnections; ++index)
+					{
+						_ICMCLStreamDiagramEvents_SinkHelper xSinkHelper = 
+							(_ICMCLStreamDiagramEvents_SinkHelper)m_aEventSinkHelpers[index];
+						// Only the first sink that carries this handler is unadvised.
+						if (xSinkHelper.m_MouseActionDelegate != null && xSinkHelper.m_MouseActionDelegate.Equals(value))
+						{
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(xSinkHelper.m_dwCookie);
+							break;
+						}
+					}
+				}
+			}
 		}
 
 	}
