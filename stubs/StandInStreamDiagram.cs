@@ -1,9 +1,29 @@
 // Stand-in for the native stream diagram control (ICMCLStreamDiagram), which is Windows-only. A
-// renderer: it draws nothing; it keeps what it is handed and counts Redraw and Reset.
+// renderer: it draws nothing; it keeps what it is handed and counts Redraw and Reset. Its events
+// go out through the connection point of _ICMCLStreamDiagramEvents.
 namespace LorveDex.LorroRa.Stubs
 {
-    public class StandInStreamDiagram : StandInDiagram, ICMCLStreamDiagram
+    using System;
+    using System.Runtime.InteropServices;
+
+#pragma warning disable 618 // UCOMIConnectionPointContainer is obsolete, but the stream event provider casts to it.
+    public class StandInStreamDiagram : StandInDiagram, ICMCLStreamDiagram, UCOMIConnectionPointContainer
     {
+        public readonly StandInConnectionPoint Events = new StandInConnectionPoint(typeof(_ICMCLStreamDiagramEvents).GUID);
+
+        public void FindConnectionPoint(ref Guid riid, out UCOMIConnectionPoint ppCP) { ppCP = this.Events.Find(riid); }
+        public void EnumConnectionPoints(out UCOMIEnumConnectionPoints ppEnum) { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// Raises MouseAction on every advised sink, as the native control does when the diagram
+        /// is clicked.
+        /// </summary>
+        public void RaiseMouseAction(int Year, int Month, int Day, double Hours, double Speed, double Direction, byte IsFlood)
+        {
+            foreach (_ICMCLStreamDiagramEvents sink in this.Events.Sinks.Values)
+                sink.MouseAction(Year, Month, Day, Hours, Speed, Direction, IsFlood);
+        }
+
         /// <summary>Nonzero when the absolute graph is drawn.</summary>
         public byte GraphRepresentationMode;
 
@@ -21,4 +41,5 @@ namespace LorveDex.LorroRa.Stubs
         public int StreamDiagram_SetGraphRepresentationMode(byte IsAbsoluteGraphNeeded) { this.GraphRepresentationMode = IsAbsoluteGraphNeeded; return 0; }
         public int StreamDiagram_GetGraphRepresentationMode(out byte IsAbsoluteGraphNeeded) { IsAbsoluteGraphNeeded = this.GraphRepresentationMode; return 0; }
     }
+#pragma warning restore 618
 }
