@@ -419,8 +419,9 @@ namespace LorveDex.LorroRa
 			this.Day = Day;
 			this.Hours = (int) Hours;
 			// Minutes are truncated, not rounded. For example, 9.75 hours gives Hours 9 and
-			// Minutes 45, while 9.999 gives Minutes 59. Seconds are lost.
-			this.Minutes = (int)( (double) (Hours - (double) this.Hours)*60.0);
+			// Minutes 45, while 9.999 gives Minutes 59. Seconds are lost. The 1e-9 keeps a floating-point
+			// error from dropping a minute, so 6.1 hours gives Minutes 6, not 5.
+			this.Minutes = (int)( (double) (Hours - (double) this.Hours)*60.0 + 1e-9);
 			this.Speed = Speed; 
 			this.Direction = Direction; 
 			this.IsFlood = IsFlood;

@@ -362,8 +362,9 @@ namespace LorveDex.LorroRa
 			this.Month = Month;
 			this.Day = Day;
 			this.Hours = (int) Hours;
-			// Minutes are truncated. For example, 13.5 hours gives Hours 13 and Minutes 30.
-			this.Minutes = (int)( (double) (Hours - (double) this.Hours)*60.0);
+			// Minutes are truncated. For example, 13.5 hours gives Hours 13 and Minutes 30. The 1e-9
+			// keeps a floating-point error from dropping a minute, so 6.1 hours gives Minutes 6, not 5.
+			this.Minutes = (int)( (double) (Hours - (double) this.Hours)*60.0 + 1e-9);
 			this.TideHeight = TideHeight;
 		}
 

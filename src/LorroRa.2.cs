@@ -9,7 +9,7 @@ namespace LorveDex.LorroRa
     /// COM interface for tide prediction. Every method uses PreserveSig, so failures come back as
     /// the returned HRESULT and no exception is thrown; callers must check each return value.
     /// </summary>
-    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("F17BCC5F-9674-449f-B229-8A53F2F785D5")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("F17BCC5F-9674-449f-B229-8A53F2F785D5")]
     public interface ICMCLTidalHLW
     {
         /// <summary>
@@ -73,13 +73,13 @@ namespace LorveDex.LorroRa
         [return: MarshalAs(UnmanagedType.Error)]
         int Tidal_GetTimesOfHighLow([Out, MarshalAs(UnmanagedType.LPArray)] WaterLevels[] HLWTimes, out int NoHWTimes, out int NoLWTimes);
         /// <summary>
-        /// SizeParamIndex=3 ties the marshalled length of HLWTimes to NumberOfSteps, so the array
+        /// SizeParamIndex=2 ties the marshalled length of HLWTimes to NumberOfSteps, so the array
         /// needs at least that many elements. Six steps of 0.5 hours from offset 0 cover times 0 to
         /// 2.5 hours.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig), DispId(16)]
         [return: MarshalAs(UnmanagedType.Error)]
-        int Tidal_PredictArray([In] double OffsetInHours, [In] double TimeStepInHours, [In] int NumberOfSteps, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex=3)] WaterLevels[] HLWTimes);
+        int Tidal_PredictArray([In] double OffsetInHours, [In] double TimeStepInHours, [In] int NumberOfSteps, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex=2)] WaterLevels[] HLWTimes);
     }
 
     public enum MoonPhase

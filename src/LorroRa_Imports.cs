@@ -11,7 +11,7 @@ namespace LorveDex.LorroRa
     /// </summary>
     [ComImport, Guid("263D8F4B-39D6-4250-9467-0C02B958EE7E")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface ICMCLAstroCalculator
     {
         /// <summary>
@@ -216,7 +216,7 @@ namespace LorveDex.LorroRa
     /// <summary>
     /// Dispatch interop
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("86D69B4A-B50A-48b7-A731-26D2A42242EB")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("86D69B4A-B50A-48b7-A731-26D2A42242EB")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
     public interface ICMCLStreamCalculator
     {
@@ -315,7 +315,7 @@ namespace LorveDex.LorroRa
         /// <returns></returns>
         [PreserveSig, DispId(10)]
         [return: MarshalAs(UnmanagedType.Error)]
-        int Stream_CalcArray([In] double OffsetInHours, [In] double TimeStepInHours, [In] int NumberOfSteps, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] StreamProperties[] StreamPropertiesArray);
+        int Stream_CalcArray([In] double OffsetInHours, [In] double TimeStepInHours, [In] int NumberOfSteps, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] StreamProperties[] StreamPropertiesArray);
     }
 
     /// <summary>
