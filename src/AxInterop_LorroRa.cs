@@ -103,9 +103,9 @@ namespace LorveDex.LorroRa
 
 				// The control takes the time of day as fractional hours. For example, 14:30:36
 				// becomes 14 + 30/60 + 36/3600 = 14.51. Milliseconds are dropped.
-				ocx.StreamDiagram_InitCurrentDateTime((int) value.Year, (int) value.Month,
-					(int) value.Day, (double) value.Hour + (double) value.Minute/60.0 + 
-					(double) value.Second/3600.0);
+				ocx.StreamDiagram_InitCurrentDateTime(value.Year, value.Month,
+					value.Day, value.Hour + value.Minute/60.0 + 
+					value.Second/3600.0);
 			}
 
 		}
@@ -125,7 +125,7 @@ namespace LorveDex.LorroRa
 
 				// Any nonzero byte from the control reads as true; the setter only ever writes 0
 				// or 1.
-				return bResult > (byte)0;
+				return bResult > 0;
 			}
 			set
 			{
@@ -133,7 +133,7 @@ namespace LorveDex.LorroRa
 					throw new
                         InvalidActiveXStateException("IsInputTimeGMT", AxHost.ActiveXInvokeKind.PropertySet);
 
-				ocx.StreamDiagram_SetInputTimeGMTStatus((byte)(value == true? (byte)1:(byte)0));
+				ocx.StreamDiagram_SetInputTimeGMTStatus((byte)(value == true? 1:0));
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace LorveDex.LorroRa
 				byte bResult;
 				ocx.StreamDiagram_GetOutputTimeGMTStatus(out bResult);
 
-				return bResult > (byte)0;
+				return bResult > 0;
 			}
 			set
 			{
@@ -158,7 +158,7 @@ namespace LorveDex.LorroRa
 					throw new
                         InvalidActiveXStateException("IsOutputTimeGMT", AxHost.ActiveXInvokeKind.PropertySet);
 
-				ocx.StreamDiagram_SetOutputTimeGMTStatus((byte)(value == true? (byte)1:(byte)0));
+				ocx.StreamDiagram_SetOutputTimeGMTStatus((byte)(value == true? 1:0));
 			}
 		}
 
@@ -202,7 +202,7 @@ namespace LorveDex.LorroRa
 				// Returns true when the control reports a nonzero graph representation mode.
 				ocx.StreamDiagram_GetGraphRepresentationMode(out bResult);
 
-				return bResult > (byte)0;
+				return bResult > 0;
 			}
 			set
 			{
@@ -210,7 +210,7 @@ namespace LorveDex.LorroRa
 					throw new
                         InvalidActiveXStateException("DisplayAbsoluteGraph", AxHost.ActiveXInvokeKind.PropertySet);
 
-				ocx.StreamDiagram_SetGraphRepresentationMode((byte)(value == true? (byte)1:(byte)0));
+				ocx.StreamDiagram_SetGraphRepresentationMode((byte)(value == true? 1:0));
 			}
 		}
 
@@ -286,7 +286,7 @@ namespace LorveDex.LorroRa
 
 			for (int i = 0; i<clrPalette.Length; ++i)
 			{
-				nPalette[i] = ( (uint)0x00000000  | ((uint)(clrPalette[i]).R)
+				nPalette[i] = ( ((uint)(clrPalette[i]).R)
 					| ((((uint)(clrPalette[i]).G)) << 8) | ((((uint)(clrPalette[i]).B)) << 16) );
 			}
 
@@ -421,7 +421,7 @@ namespace LorveDex.LorroRa
 			// Minutes are truncated, not rounded. For example, 9.75 hours gives Hours 9 and
 			// Minutes 45, while 9.999 gives Minutes 59. Seconds are lost. The 1e-9 keeps a floating-point
 			// error from dropping a minute, so 6.1 hours gives Minutes 6, not 5.
-			this.Minutes = (int)( (double) (Hours - (double) this.Hours)*60.0 + 1e-9);
+			this.Minutes = (int)((Hours - this.Hours)*60.0 + 1e-9);
 			this.Speed = Speed; 
 			this.Direction = Direction; 
 			this.IsFlood = IsFlood;

@@ -94,9 +94,9 @@ namespace LorveDex.LorroRa
                         InvalidActiveXStateException("CurrentDateTime", AxHost.ActiveXInvokeKind.PropertySet);
 
 				// Fractional hours again. For example, 06:15:00 becomes 6.25.
-				ocx.TidalDiagram_InitCurrentDateTime((int) value.Year, (int) value.Month,
-					(int) value.Day, (double) value.Hour + (double) value.Minute/60.0 + 
-					(double) value.Second/3600.0);
+				ocx.TidalDiagram_InitCurrentDateTime(value.Year, value.Month,
+					value.Day, value.Hour + value.Minute/60.0 + 
+					value.Second/3600.0);
 			}
 
 		}
@@ -245,7 +245,7 @@ namespace LorveDex.LorroRa
 			{
 				// Converts to 0x00BBGGRR with red in the low byte, and the alpha channel is
 				// discarded.
-				nPalette[i] = ( (uint)0x00000000 | ((uint)(clrPalette[i]).R) 
+				nPalette[i] = ( ((uint)(clrPalette[i]).R) 
 					| ((((uint)(clrPalette[i]).G)) << 8) | ((((uint)(clrPalette[i]).B)) << 16) );
 			}
 
@@ -364,7 +364,7 @@ namespace LorveDex.LorroRa
 			this.Hours = (int) Hours;
 			// Minutes are truncated. For example, 13.5 hours gives Hours 13 and Minutes 30. The 1e-9
 			// keeps a floating-point error from dropping a minute, so 6.1 hours gives Minutes 6, not 5.
-			this.Minutes = (int)( (double) (Hours - (double) this.Hours)*60.0 + 1e-9);
+			this.Minutes = (int)((Hours - this.Hours)*60.0 + 1e-9);
 			this.TideHeight = TideHeight;
 		}
 
