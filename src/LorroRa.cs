@@ -38,9 +38,9 @@ namespace LorveDex.LorroRa
 		private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint; 
 		private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer; 
 
-		public _ICMCLStreamDiagramEvents_EventProvider(System.Object obj1) 
+		public _ICMCLStreamDiagramEvents_EventProvider(System.Object eventSource) 
 		{
-			m_ConnectionPointContainer = (System.Runtime.InteropServices.UCOMIConnectionPointContainer)obj1; 
+			m_ConnectionPointContainer = (System.Runtime.InteropServices.UCOMIConnectionPointContainer)eventSource; 
 		}
 
 		public void Dispose()
@@ -82,7 +82,7 @@ namespace LorveDex.LorroRa
 		private void Init()
 		{		 
 			System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null;
-			System.Guid guid = new System.Guid("907877AC-1DE6-41fd-B97F-DAEF6A957E9E");
+			System.Guid guid = typeof(_ICMCLStreamDiagramEvents).GUID;
 			// The connection point is looked up lazily, on the first handler subscription.
 			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pCP);
 			m_ConnectionPoint = pCP;

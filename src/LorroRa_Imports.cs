@@ -561,12 +561,12 @@ namespace LorveDex.LorroRa
         /// The argument is the native diagram object that sources the mouse events; it has to
         /// support connection points.
         /// </summary>
-        public _ICMCLTidalDiagramEvents_EventProvider(Object obj1)
+        public _ICMCLTidalDiagramEvents_EventProvider(Object eventSource)
         {
             // The constructor only casts; if the object does not implement
             // IConnectionPointContainer, an InvalidCastException is raised here rather than at the
             // first subscription.
-            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)obj1;
+            m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)eventSource;
         }
 
         public void Dispose()
@@ -615,12 +615,12 @@ namespace LorveDex.LorroRa
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
-            // This interface id must match the source events interface the tidal diagram exposes;
+            // The id of the source events interface that the tidal diagram exposes;
             // the connection point cannot be found without it.
-            System.Guid _tagguid = new System.Guid("18DCE7D9-C445-4861-A15B-9190E638AE6D");
+            System.Guid guid = typeof(_ICMCLTidalDiagramEvents).GUID;
             // FindConnectionPoint fails if the container does not expose this events interface;
             // the exception then surfaces from the add accessor and no sink is recorded.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref _tagguid, out connectionPoint);
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
             this.m_ConnectionPoint = connectionPoint;
             // The sink list is created only here, together with the connection point, so a
             // non-null m_ConnectionPoint implies a non-null list.
