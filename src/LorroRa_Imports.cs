@@ -46,11 +46,11 @@ namespace LorveDex.LorroRa
         /// <summary>
         /// Astro_SetOutputTimeGMTStatus
         /// </summary>
-        /// <param name="IsInputTimeInGMTFormat"></param>
+        /// <param name="IsOutputTimeInGMTFormat"></param>
         /// <returns></returns>
         [PreserveSig, DispId(4)]
         [return: MarshalAs(UnmanagedType.Error)]
-        int Astro_SetOutputTimeGMTStatus([In] byte IsInputTimeInGMTFormat);
+        int Astro_SetOutputTimeGMTStatus([In] byte IsOutputTimeInGMTFormat);
         /// <summary>
         /// Astro_SunRise
         /// </summary>
